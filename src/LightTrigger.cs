@@ -1,0 +1,109 @@
+using UnityEngine;
+
+public class LightTrigger : MonoBehaviour {
+	
+	public GameObject SpotLightR,SpotLightG;
+	public GameObject SpotLightR2,SpotLightG2;
+	public GameObject SpotLightR3,SpotLightG3;
+	public GameObject SpotLightR4,SpotLightG4;
+	
+	/// <summary>
+	/// count decides which light pair light and DestLight act on, so crossings must be entered in
+	/// order cube1 to cube4.
+	/// </summary>
+	public int count;
+	
+	
+	void Start () {
+		count = 0;
+		
+	}
+	
+	
+	void Update () {
+		
+	}
+	
+	void OnTriggerEnter(Collider col)
+	{
+		// Each crossing goes red at once, turns green at 5 s, and its green light is destroyed at
+		// 10 s.
+		if(col.tag == ("cube1")){
+			count++;
+			SpotLightR.SetActive(true);
+			SpotLightG.SetActive(false);
+			// Dest is invoked by name; it must exist on this component, or Unity logs an error
+			// when the call comes due.
+			Invoke ("Dest", 15f);
+			Invoke ("light", 5f);
+			Invoke ("DestLight", 10f);
+			
+		}else if (col.tag == ("cube2"))
+		{
+			count++;
+			SpotLightR2.SetActive(true);
+			SpotLightG2.SetActive(false);
+			Invoke ("Dest", 15f);
+			Invoke ("light", 5f);
+			Invoke ("DestLight", 10f);
+		}
+		else if (col.tag == ("cube3"))
+		{
+			count++;
+			SpotLightR3.SetActive(true);
+			SpotLightG3.SetActive(false);
+			Invoke ("Dest", 15f);
+			Invoke ("light", 5f);
+			Invoke ("DestLight", 10f);
+		}
+		else if (col.tag == ("cube4"))
+		{
+			count++;
+			SpotLightR4.SetActive(true);
+			SpotLightG4.SetActive(false);
+			Invoke ("Dest", 15f);
+			Invoke ("light", 5f);
+			Invoke ("DestLight", 10f);
+		}
+	}
+	void light()
+	{
+		// light reads count when it fires, so a second crossing entered within 5 s raises count
+		// and the first crossing's pair is never turned green.
+		if (count == 1) {
+			SpotLightR.SetActive(false);
+			SpotLightG.SetActive(true);
+		}
+		else if(count==2){
+			SpotLightR2.SetActive(false);
+			SpotLightG2.SetActive(true);
+		}
+		else if(count==3){
+			SpotLightR3.SetActive(false);
+			SpotLightG3.SetActive(true);
+		}
+		else if(count==4){
+		SpotLightR4.SetActive(false);
+		SpotLightG4.SetActive(true);
+		}
+			
+	}
+	
+	void DestLight()
+	{
+		if (count == 1) {
+			Destroy(SpotLightG);
+			
+		}
+		else if(count==2){
+			Destroy(SpotLightG2);
+		}
+		else if(count==3){
+			Destroy(SpotLightG3);
+		}
+		else if(count==4){
+			Destroy(SpotLightG4);
+		}
+		
+	}
+}
