@@ -1,4 +1,6 @@
 using System;
+using System.Linq;
+using System.Reflection;
 using UnityEngine;
 using Xunit;
 
@@ -28,6 +30,19 @@ public abstract class SceneTest
 	protected static T Add<T>(string name = null) where T : Component, new()
 	{
 		return new GameObject(name ?? typeof(T).Name).AddComponent<T>();
+	}
+
+	// Gives each public GameObject field still empty an object of the field's name, active or not.
+	protected static T Wire<T>(T component, bool active = true) where T : Component
+	{
+		foreach (FieldInfo field in typeof(T).GetFields(BindingFlags.Instance | BindingFlags.Public))
+			if (field.FieldType == typeof(GameObject) && field.GetValue(component) == null) field.SetValue(component, Obj(field.Name, active));
+		return component;
+	}
+
+	protected static Texture[] Textures(int count)
+	{
+		return Enumerable.Range(0, count).Select(i => new Texture()).ToArray();
 	}
 
 	protected static void Trigger(Component target, string tag)
