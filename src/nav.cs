@@ -80,9 +80,9 @@ public class nav : MonoBehaviour {
 		agent.SetDestination (MainTarget [index].transform.position);
 		transform.position = Vector3.MoveTowards (transform.position, MainTarget [index].transform.position, speed * Time.deltaTime);
 		float dist = Vector3.Distance (transform.position, MainTarget [index].transform.position);
-		// dist is measured after this frame's step; index advances only while 3.1 or more away and
+		// dist is measured after this frame's step; index advances once within 3.1 of the point and
 		// stops at the last point.
-		if (dist >= 3.1f && index < MainTarget.Length - 1) 
+		if (dist <= 3.1f && index < MainTarget.Length - 1) 
 		{
 			index++;
 		}
