@@ -32,8 +32,6 @@ public class LightTrigger : MonoBehaviour {
 			count++;
 			SpotLightR.SetActive(true);
 			SpotLightG.SetActive(false);
-			// Dest is invoked by name; it must exist on this component, or Unity logs an error
-			// when the call comes due.
 			Invoke ("Dest", 15f);
 			Invoke ("light", 5f);
 			Invoke ("DestLight", 10f);
@@ -105,5 +103,21 @@ public class LightTrigger : MonoBehaviour {
 			Destroy(SpotLightG4);
 		}
 		
+	}
+
+	void Dest()
+	{
+		if (count == 1) {
+			Destroy(SpotLightR);
+		}
+		else if(count==2){
+			Destroy(SpotLightR2);
+		}
+		else if(count==3){
+			Destroy(SpotLightR3);
+		}
+		else if(count==4){
+			Destroy(SpotLightR4);
+		}
 	}
 }

@@ -30,4 +30,8 @@ public class passenger : MonoBehaviour {
 		Train1.SetActive (true);
 		Train2.SetActive (false);
 	}
+	void destMan(){
+		barear.GetComponent<Animation> ().Play ("barear");
+		plan.SetActive(false);
+	}
 }
