@@ -8,10 +8,11 @@ public class LightTrigger : MonoBehaviour {
 	public GameObject SpotLightR4,SpotLightG4;
 	
 	/// <summary>
-	/// count decides which light pair light and DestLight act on, so crossings must be entered in
-	/// order cube1 to cube4.
+	/// count numbers the crossings entered; light, DestLight and Dest each count their own calls, so each
+	/// acts on the pair of the crossing that invoked it. Crossings must be entered in order cube1 to cube4.
 	/// </summary>
 	public int count;
+	int lightCount, destLightCount, destCount;
 	
 	
 	void Start () {
@@ -66,21 +67,20 @@ public class LightTrigger : MonoBehaviour {
 	}
 	void light()
 	{
-		// light reads count when it fires, so a second crossing entered within 5 s raises count
-		// and the first crossing's pair is never turned green.
-		if (count == 1) {
+		lightCount++;
+		if (lightCount == 1) {
 			SpotLightR.SetActive(false);
 			SpotLightG.SetActive(true);
 		}
-		else if(count==2){
+		else if(lightCount==2){
 			SpotLightR2.SetActive(false);
 			SpotLightG2.SetActive(true);
 		}
-		else if(count==3){
+		else if(lightCount==3){
 			SpotLightR3.SetActive(false);
 			SpotLightG3.SetActive(true);
 		}
-		else if(count==4){
+		else if(lightCount==4){
 		SpotLightR4.SetActive(false);
 		SpotLightG4.SetActive(true);
 		}
@@ -89,17 +89,18 @@ public class LightTrigger : MonoBehaviour {
 	
 	void DestLight()
 	{
-		if (count == 1) {
+		destLightCount++;
+		if (destLightCount == 1) {
 			Destroy(SpotLightG);
 			
 		}
-		else if(count==2){
+		else if(destLightCount==2){
 			Destroy(SpotLightG2);
 		}
-		else if(count==3){
+		else if(destLightCount==3){
 			Destroy(SpotLightG3);
 		}
-		else if(count==4){
+		else if(destLightCount==4){
 			Destroy(SpotLightG4);
 		}
 		
@@ -107,16 +108,17 @@ public class LightTrigger : MonoBehaviour {
 
 	void Dest()
 	{
-		if (count == 1) {
+		destCount++;
+		if (destCount == 1) {
 			Destroy(SpotLightR);
 		}
-		else if(count==2){
+		else if(destCount==2){
 			Destroy(SpotLightR2);
 		}
-		else if(count==3){
+		else if(destCount==3){
 			Destroy(SpotLightR3);
 		}
-		else if(count==4){
+		else if(destCount==4){
 			Destroy(SpotLightR4);
 		}
 	}

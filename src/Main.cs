@@ -78,12 +78,12 @@ public class Main : MonoBehaviour {
 		if (timer<=0) {
 			if(once1)
 			{
-				// once1 keeps this banner from being re-requested every frame after loading ends.
+				// once1 shows this banner and removes the loading ones once, so the main3 that Setting shows stays.
 				admob.Admob.Instance().showBannerRelative(admob.AdSize.MediumRectangle, admob.AdPosition.TOP_RIGHT, 0, "main1");
+				admob.Admob.Instance().removeBanner("main3");
+				admob.Admob.Instance().removeBanner("main4");
 				once1 = false;
 			}
-			admob.Admob.Instance().removeBanner("main3");
-			admob.Admob.Instance().removeBanner("main4");
 			LoadingPanel.SetActive (false);
 		}
 	}

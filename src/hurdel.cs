@@ -2,6 +2,7 @@ using UnityEngine;
 
 public class hurdel : MonoBehaviour {
 	public int count;
+	int destCount;
 	public GameObject[] RedTrain;
 	public GameObject[] RedTrain2;
 	public GameObject[] RedTrain3;
@@ -17,7 +18,7 @@ public class hurdel : MonoBehaviour {
 	}
 	/// <summary>
 	/// Each tag shows its own train set and bumps count; Dest, 15 seconds later, removes the set
-	/// matching count.
+	/// matching the count that tag raised.
 	/// </summary>
 	void OnTriggerEnter(Collider col)
 	{
@@ -60,31 +61,32 @@ public class hurdel : MonoBehaviour {
 		}
 	}
 	/// <summary>
-	/// Counts 1 to 4 map to RedTrain to RedTrain4, so the tags must be hit in that order for the
-	/// right set to go.
+	/// Dest counts its own calls, so the nth call acts on the nth tag; counts 1 to 4 map to RedTrain
+	/// to RedTrain4, so the tags must be hit in that order for the right set to go.
 	/// </summary>
 	void Dest(){
-		if (count == 1) {
+		destCount++;
+		if (destCount == 1) {
 			foreach(GameObject r1 in RedTrain)
 			{
 				Destroy(r1) ;
 			}
 		}
-		else if(count ==2 )
+		else if(destCount ==2 )
 		{
 			foreach(GameObject r1 in RedTrain2)
 			{
 				Destroy(r1) ;
 			}
 		}
-		else if(count ==3 )
+		else if(destCount ==3 )
 		{
 			foreach(GameObject r1 in RedTrain3)
 			{
 				Destroy(r1) ;
 			}
 		}
-		else if(count ==4 )
+		else if(destCount ==4 )
 		{
 			foreach(GameObject r1 in RedTrain4)
 			{

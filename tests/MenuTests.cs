@@ -54,10 +54,13 @@ public class MenuTests : SceneTest
 	public void SettingOpensAndBackClosesThePanel()
 	{
 		Main main = BuildMenu();
-		Host.Run(0.1f);
+		Host.Run(5.1f);
 		main.Setting();
+		Host.Run(0.1f);
 		Assert.True(main.SettingPanel.activeSelf);
+		Assert.Contains("main3", Admob.Instance().banners);
 		main.back();
+		Assert.DoesNotContain("main3", Admob.Instance().banners);
 		Assert.False(main.SettingPanel.activeSelf);
 	}
 

@@ -171,7 +171,7 @@ public class StationTests : SceneTest
 	}
 
 	[Fact]
-	public void LightsAndOncomingTrainsActOnThePairOrSetThatCountNames()
+	public void LightsAndOncomingTrainsActOnThePairOrSetEachTriggerNamed()
 	{
 		LightTrigger lights = Wire(Add<LightTrigger>("Train"));
 		hurdel trains = Add<hurdel>("Train2");
@@ -187,12 +187,19 @@ public class StationTests : SceneTest
 		Trigger(trains, "abc1");
 		Assert.True(trains.RedTrain[0].activeSelf && trains.RedTrain2[0].activeSelf);
 		Host.Run(3.1f);
-		Assert.True(lights.SpotLightR.activeSelf);
-		Assert.True(lights.SpotLightG2.activeSelf && !lights.SpotLightR2.activeSelf);
+		Assert.True(lights.SpotLightG.activeSelf && !lights.SpotLightR.activeSelf);
+		Assert.True(lights.SpotLightR2.activeSelf && !lights.SpotLightG2.activeSelf);
 		Host.Run(10);
-		Assert.NotNull(GameObject.Find("red1"));
+		Assert.Null(GameObject.Find("red1"));
+		Assert.NotNull(GameObject.Find("red2"));
+		Assert.Null(GameObject.Find("SpotLightG"));
+		Assert.Null(GameObject.Find("SpotLightG2"));
+		lights.SpotLightR.SetActive(true);
+		lights.SpotLightR2.SetActive(true);
+		Assert.Null(GameObject.Find("SpotLightR"));
+		Assert.NotNull(GameObject.Find("SpotLightR2"));
+		Host.Run(2);
 		Assert.Null(GameObject.Find("red2"));
-		Assert.NotNull(GameObject.Find("SpotLightR"));
 		Assert.Null(GameObject.Find("SpotLightR2"));
 	}
 
