@@ -103,8 +103,8 @@ public class GameManager : MonoBehaviour {
 
 		// The countdown is in seconds and truncation drops the fraction, so 12.7 is shown as 12
 		// and a negative value such as -0.4 as 0.
-		int minutes = (int) timeLeft;
-		timeText.text = minutes.ToString ();
+		int seconds = (int) timeLeft;
+		timeText.text = seconds.ToString ();
 
 	}
 

@@ -53,7 +53,7 @@ public class LvlComplete : MonoBehaviour {
 		{
 					// Unlocking and achievements happen at once on the trigger, while the complete
 					// panel waits 9 seconds for cmpltchk.
-					lvlssss();
+					unlockNextLevel();
 					print("trig");
 					completed = true;
 					train1.SetActive(false);
@@ -76,7 +76,7 @@ public class LvlComplete : MonoBehaviour {
 	/// Finishing SceneN saves lvl(N+1) as 1 and reports that level's achievement at 100 percent.
 	/// Scene10 unlocks nothing and only reports its achievement.
 	/// </summary>
-	void lvlssss()
+	void unlockNextLevel()
 	{
 		// Matching is on the exact scene name, so renaming a scene stops its unlock.
 		if (Application.loadedLevelName == ("Scene1")) {

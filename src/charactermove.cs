@@ -18,8 +18,8 @@ public class charactermove : MonoBehaviour {
 		character.transform.LookAt(cube[index].transform);
 		character.transform.position = Vector3.MoveTowards (character.transform.position, cube [index].transform.position, 1 * Time.deltaTime);
 
-		float Mand = Vector3.Distance(character.transform.position,cube[index].transform.position);
-		if (Mand <= 0.5f) {
+		float dist = Vector3.Distance(character.transform.position,cube[index].transform.position);
+		if (dist <= 0.5f) {
 			index=index+1;
 			if(index==2){
 				index=0;
