@@ -4,10 +4,9 @@ public class HORN : MonoBehaviour {
 		
 		public AudioSource TrainHorn;
 		void Start () {
-		AudioSource audi= GetComponent<AudioSource>();
 		// This stops the AudioSource on this object; hornsound plays TrainHorn, which may be
 		// another source.
-		audi.Stop ();
+		GetComponent<AudioSource>().Stop ();
 		}
 
 		void Update () {

@@ -66,10 +66,9 @@ public class LvlComplete : MonoBehaviour {
 			score+=500;
 			
 			PlayerPrefs.SetInt("abc",score);
-			int score2=PlayerPrefs.GetInt("abc");
 
-			PlayerPrefs.SetInt("score",score2);
-			cash.text=score2.ToString();
+			PlayerPrefs.SetInt("score",score);
+			cash.text=score.ToString();
 		}
 	}
 	/// <summary>
